@@ -38,9 +38,10 @@ public class ZipLine
 	public static string Get(string kind, string prefix, string list)
 	{
 		string lxml = "";
+		string[] lcIds = list.Split(',');
 		foreach (XmlElement loRecord in Records(kind))
 		{
-			if (Array.IndexOf(list.Split(','), prefix + loRecord.GetAttribute("id")) >= 0)
+			if (Array.IndexOf(lcIds, prefix + loRecord.GetAttribute("id")) >= 0)
 				lxml += "<" + kind + ">" + loRecord.InnerXml + "</" + kind + ">";
 		}
 		return "<" + kind + "s>" + lxml + "</" + kind + "s>";
