@@ -57,7 +57,7 @@ namespace FeedMail.Tests
 
 			Assert.Equal("http://127.0.0.1:8080/zipline_ws/anna-inbox/public/feedmail.asmx?id=anna&code=FM-anna-42&displayname=Anna+Berg", browser.Attribute("lnkFrom", "href"));
 			Assert.Equal("http://127.0.0.1:8080/zipline_ws/anna-outbox/public/feedmail.asmx", browser.Attribute("lnkOutbox", "href"));
-			Assert.Equal("http://127.0.0.1:8080/zipline_ws/anna-contacts/public/feed.aspx?id=anna&code=AC-7f3a9e&displayname=Anna+Berg&feed=anna-contacts", browser.Attribute("lnkAddressBook", "href"));
+			Assert.Equal("http://127.0.0.1:8080/zipline_ws/anna-contacts/public/feed.aspx?id=anna&code=FM-anna-42&displayname=Anna+Berg&feed=anna-contacts", browser.Attribute("lnkAddressBook", "href"));
 			Assert.Equal("height:200px;width:512px;", browser.Attribute("FreeTextBox1", "style"));
 		}
 

@@ -139,7 +139,7 @@ namespace LanteRix.FeedMail
 					if (lxmlDoc.SelectSingleNode("//link") != null)
 					{
 						addressBook = lxmlDoc.SelectSingleNode("//link").InnerText;
-						addressBook = addressBook + "/public/feed.aspx?id=" + Server.UrlEncode(lcUserId) + "&code=" + Server.UrlEncode(password) + "&displayname=" + Server.UrlEncode(feedname) + "&feed=" + Server.UrlEncode(lxmlDoc.SelectSingleNode("//name").InnerText);
+						addressBook = addressBook + "/public/feed.aspx?id=" + Server.UrlEncode(lcUserId) + "&code=" + Server.UrlEncode(feedmailcode) + "&displayname=" + Server.UrlEncode(feedname) + "&feed=" + Server.UrlEncode(lxmlDoc.SelectSingleNode("//name").InnerText);
 					}
 				}
 				
