@@ -11,10 +11,16 @@ namespace FeedMail.Tests
 	{
 		public static readonly Uri Site = new Uri(Environment.GetEnvironmentVariable("FEEDMAIL_URL") ?? "http://127.0.0.1:8080/feedmail/");
 
-		private readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false });
+		public readonly CookieContainer Cookies = new CookieContainer();
+		private readonly HttpClient client;
 
 		public Uri Url { get; private set; }
 		public string Html { get; private set; }
+
+		public Browser()
+		{
+			client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false });
+		}
 
 		public Browser Open(string url)
 		{

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using Xunit;
 
 namespace FeedMail.Tests
@@ -27,6 +28,8 @@ namespace FeedMail.Tests
 
 			AssertOn("feedmail.aspx", browser);
 			Assert.Equal("anna", browser.Text("lblUserID"));
+			foreach (Cookie cookie in browser.Cookies.GetCookies(Browser.Site))
+				Assert.Equal(DateTime.MinValue, cookie.Expires);	// "Remember me" was left unchecked
 		}
 
 		[Fact]

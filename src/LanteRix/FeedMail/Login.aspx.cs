@@ -109,7 +109,7 @@ namespace LanteRix.FeedMail
 		                                      txtUser.Text,               // user's name
 		                                      DateTime.Now,                // issue time
 		                                      DateTime.Now.AddYears(1),   // expires after a year
-		                                      true,  // persist cookie
+		                                      chkPersistLogin.Checked,  // persist cookie
 		                                      lcAccessCode,                // access code
 		                                      FormsAuthentication.FormsCookiePath); // cookie path
 
