@@ -1,4 +1,4 @@
-<%@ Page language="c#" Codebehind="..\LanteRix\ZipLine\feed.aspx.cs" AutoEventWireup="false" Inherits="LanteRix.ZipLine.about" %>
+<%@ Page language="c#" Codebehind="..\LanteRix\ZipLine\about.aspx.cs" AutoEventWireup="false" Inherits="LanteRix.ZipLine.about" %>
 <!DOCTYPE HTML PUBLIC "-//W3C//DTD HTML 4.0 Transitional//EN" >
 <HTML>
 	<HEAD>
