@@ -52,7 +52,7 @@ namespace LanteRix.FeedMail
 			FeedSvc.FeedSvc loFeed = new FeedSvc.FeedSvc();
 		    FormsIdentity loIdentity = null;
 
-			string password = "";
+			string lcAccessCode = "";
 		    string lxml = "";
 		    string lcUserId = "";
 		    string feedname = "";
@@ -69,9 +69,9 @@ namespace LanteRix.FeedMail
 				lblUserID.Text = lcUserId;
 		 
 				loIdentity = (FormsIdentity) User.Identity;
-				password = loIdentity.Ticket.UserData;
+				lcAccessCode = loIdentity.Ticket.UserData;
 
-				lxml = loUser.Get(lcUserId, password, lcUserId);
+				lxml = loUser.Get(lcUserId, lcAccessCode, lcUserId);
 				
 				lxmlDoc.LoadXml(lxml);
 
@@ -102,7 +102,7 @@ namespace LanteRix.FeedMail
 
 				if (inbox.Length >0)
 				{
-				    lxml = loFeed.Get(lcUserId, password, "ID:" + inbox);
+				    lxml = loFeed.Get(lcUserId, lcAccessCode, "ID:" + inbox);
 				    lxmlDoc.LoadXml(lxml);
 
 					if (lxmlDoc.SelectSingleNode("//link") != null)
@@ -120,7 +120,7 @@ namespace LanteRix.FeedMail
 
                 if (outbox.Length > 0)
                 {
-                    lxml = loFeed.Get(lcUserId, password, "ID:" + outbox);
+                    lxml = loFeed.Get(lcUserId, lcAccessCode, "ID:" + outbox);
                     lxmlDoc.LoadXml(lxml);
 
                     if (lxmlDoc.SelectSingleNode("//link") != null)
@@ -133,7 +133,7 @@ namespace LanteRix.FeedMail
 
 				if (addressBook.Length >0)
 				{
-				    lxml = loFeed.Get(lcUserId, password, "ID:" + addressBook);
+				    lxml = loFeed.Get(lcUserId, lcAccessCode, "ID:" + addressBook);
 				    lxmlDoc.LoadXml(lxml);
 
 					if (lxmlDoc.SelectSingleNode("//link") != null)
