@@ -131,9 +131,8 @@ namespace LanteRix.FeedMail
 
 		        ErrorMessage.InnerHtml = "<b>User ID or Password are not valid...</b> please re-enter your credentials.";
 		    }
-		    catch (Exception loExc)     
+		    catch (Exception)     
 		    {
-		        loExc.Source = null;
 		        ErrorMessage.InnerHtml = "<b>Something went wrong...</b> please re-enter your credentials...";
 		    }
 		}
