@@ -82,9 +82,5 @@ namespace LanteRix.ZipLine
 		{
 
 		}
-
-		public about()
-		{
-		}
 	}
 }
